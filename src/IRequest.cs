@@ -1,0 +1,10 @@
+using System.Runtime.InteropServices;
+
+namespace AlvaVo
+{
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IRequest
+    {
+        Request GetRequest();
+    }
+}
