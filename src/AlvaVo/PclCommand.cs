@@ -349,7 +349,7 @@ namespace AlvaVo
                 return 10048;
             clientcb.BeginConnect(new IPEndPoint(pcAddr, _mPort), Connected, clientcb);
 
-            if (_isConnectionSuccessful)
+            if (TimeoutObject.WaitOne(TimeOutMilliseconds, false) && _isConnectionSuccessful)
             {
                 _client = clientcb;
                 return 0;

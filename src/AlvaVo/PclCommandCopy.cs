@@ -3,7 +3,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using AlvaVoPcl.Classes;
 using UtilsLib;
 
 namespace AlvaVo

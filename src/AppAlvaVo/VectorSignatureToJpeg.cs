@@ -54,6 +54,8 @@ namespace AlvaVo
                 return SignatureToJpeg.ErrNoVectorPointsInVectorData;
             var headerSplitted = vectorDataSplitted[0].Split(',');
             var retVal = ParseVectorDataHeader(headerSplitted);
+            if (retVal != SignatureToJpeg.Ok)
+                return retVal;
             if (retVal == SignatureToJpeg.Ok)
             {
                 FinalNumberOfPoints = 0;

@@ -34,6 +34,12 @@ namespace AlvaVo
             RetrieveFile = 16,
             [System.ComponentModel.DescriptionAttribute("Swipe")]
             Swipe = 23,
+            [System.ComponentModel.DescriptionAttribute("Balance Inquiry")]
+            BalanceInquiry = 4,
+            [System.ComponentModel.DescriptionAttribute("Keepalive Request")]
+            KeepaliveRequest = 9,
+            [System.ComponentModel.DescriptionAttribute("Raise Timeout")]
+            RaiseTimeout = 11,
         }
 
         public enum ErrorCode

@@ -205,7 +205,7 @@ namespace AlvaVo
                 var byteBuffer = new byte[1024];
                 int size = byteBuffer.Length;
                 
-                var pclTcpCl = new TcpClientListener(null);
+                var pclTcpCl = new TcpSocketListener(null);
                 pclTcpCl.ParseReceiveBuffer(byteBuffer, size);
             }
         }
@@ -338,7 +338,7 @@ namespace AlvaVo
             }
         }
 
-        private void ParseReceiveBuffer(byte[] byteBuffer, int size) // Parse one line in one Thread
+        internal void ParseReceiveBuffer(byte[] byteBuffer, int size) // Parse one line in one Thread
         {
             string receivedData = Encoding.ASCII.GetString(byteBuffer, 0, size);
             int idx;
@@ -493,7 +493,7 @@ namespace AlvaVo
         private static int _remainingTime;
         private static DateTime _start;
 
-        private static readonly bool WithMonitor = UtilsL.ConfigIniValue(UtilsL.ConfigIniType.Monitor, "WithMonitor") == "1";
+        private static readonly bool WithMonitor = UtilsL.ConfigIniValue(UtilsL.ConfigIniType.WithMonitor, "") == "1";
         private static readonly string TransactionStepEvent = UtilsL.ConfigIniValue(UtilsL.ConfigIniType.CasEvents, "TransactionStep.event");
         private static readonly string TransactionAbortEvent = UtilsL.ConfigIniValue(UtilsL.ConfigIniType.CasEvents, "TransactionAbort.event");
 

@@ -1,6 +1,6 @@
 using System;
 
-using AlvaVo.Enums;
+using static AlvaVo.Enums;
 
 namespace AlvaVo
 {

@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Globalization;
-using AlvaVo.Helpers;
-using UtilsLib.json;
 
 
 namespace AlvaVo
