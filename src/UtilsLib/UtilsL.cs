@@ -8,6 +8,7 @@ namespace UtilsLib
     {
         public enum ConfigIniType
         {
+            // folder settings, up to SigServerTransactionDetails
             Root,
             Main,
             IniFiles,
@@ -111,8 +112,9 @@ namespace UtilsLib
         {
             try
             {
-                File.Delete(file);
-                return File.Exists(file) ? "File not deleted: " + file : "";
+                if (File.Exists(file))
+                    File.Delete(file);
+                return "";
             }
             catch (Exception ex)
             {
