@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
 using System.Net;
-using System.Threading;
 using System.Net.Sockets;
+using System.Threading;
 using AlvaVo;
 using AlvaVoStubs;
 using UtilsLib;
