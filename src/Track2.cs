@@ -113,7 +113,7 @@ namespace AlvaVo
             {
                 _clientInput = value;
                 if (_clientInput.Trim().ToLower().Equals("pinpad") && Status.Equals(Enums.ErrorCode.ERR_NECESSARY_FIELD_MISSING))
-                    Status = Enums.ErrorCode.OK;
+                    _status = Enums.ErrorCode.OK;
                 else
                     AnalysisPanTag();
             }
@@ -419,7 +419,7 @@ namespace AlvaVo
                     SeparatorIndex = FindSeparator();
                     if (indEnd != -1)
                     {
-                        if (SeparatorIndex == 1)
+                        if (SeparatorIndex == -1 || SeparatorIndex == indEnd)
                         {
                             CurStatus = Enums.ErrorCode.ERR_INPUT_DATA;
                             Exception = "Wrong pan (track2 without separator)";
@@ -529,12 +529,12 @@ namespace AlvaVo
                     Exception = "In Isracard PL card and Isracard 10 digit, it must have 37 digit in track2";
                 }
                     // check that pos 20,17,37 are numeric
-                else if (!(Convert.ToInt32(Track2Data.Substring(19, 1)) >= 0 &&
-                     Convert.ToInt32(Track2Data.Substring(19, 1)) <= 9 &&
-                     Convert.ToInt32(Track2Data.Substring(16, 1)) >= 0 &&
-                     Convert.ToInt32(Track2Data.Substring(16, 1)) <= 9 &&
-                     Convert.ToInt32(Track2Data.Substring(36, 1)) >= 0 &&
-                     Convert.ToInt32(Track2Data.Substring(36, 1)) <= 9))
+                else if (!(Track2Data[19] >= '0' &&
+                     Track2Data[19] <= '9' &&
+                     Track2Data[16] >= '0' &&
+                     Track2Data[16] <= '9' &&
+                     Track2Data[36] >= '0' &&
+                     Track2Data[36] <= '9'))
                 {
                     CurStatus = Enums.ErrorCode.ERR_INVALID_DATA;
                     Exception = "In Isracard PL card and Isracard 10 digit ,pos 20/17/37 isn't valid";

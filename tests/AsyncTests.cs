@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Diagnostics;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -67,6 +68,14 @@ namespace AlvaVo.Tests
                     var buffer = new byte[16];
                     Assert.Equal("<Abort>", Encoding.ASCII.GetString(buffer, 0, pinPad.GetStream().Read(buffer, 0, buffer.Length)));
                 }
+
+                // the listeners of closed connections end rather than spin, and once they are dropped SendAbort still answers
+                Thread.Sleep(500);
+                var cpu = Process.GetCurrentProcess().TotalProcessorTime;
+                Thread.Sleep(1000);
+                Assert.True(Process.GetCurrentProcess().TotalProcessorTime - cpu < TimeSpan.FromMilliseconds(500));
+                Thread.Sleep(10000);
+                Assert.Equal("Abort sent!", requestTreatment.SendAbort("<Abort>"));
 
                 requestTreatment.StopServer();
                 Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", port));

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using AlvaVo;
 using AlvaVoStubs;
@@ -82,6 +83,26 @@ namespace AlvaVo.Tests
                     throw new Exception(e.ToString());
                 }
             }
+        }
+
+        /// <summary>
+        /// A PinPad on a free port that reads each request and hands the connection and the stand-in's answer to send; returns the port
+        /// </summary>
+        public static int Serve(Action<TcpClient, byte[]> send)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            new Thread(() =>
+            {
+                while (true)
+                    using (var client = listener.AcceptTcpClient())
+                    {
+                        var request = new byte[65536];
+                        var read = client.GetStream().Read(request, 0, request.Length);
+                        send(client, Encoding.ASCII.GetBytes(new PinPad().Answer(Encoding.ASCII.GetString(request, 0, read))));
+                    }
+            }) { IsBackground = true }.Start();
+            return ((IPEndPoint)listener.LocalEndpoint).Port;
         }
 
         public static int FreePort()

@@ -1,3 +1,6 @@
+using System;
+using System.Net.Sockets;
+using System.Threading;
 using AlvaVo;
 using UtilsLib;
 using Xunit;
@@ -39,6 +42,10 @@ namespace AlvaVo.Tests
 
                 Assert.Equal(0, requestTreatment.PerformingTransactionObj(request, ref globalObj));
                 Assert.Equal("999", globalObj.Response.TermNo);
+
+                var later = StandIn.Start();
+                Assert.Equal(0, later.PerformingTransactionObj(new Request { Command = "003" }, ref globalObj));
+                Assert.Equal(52, later.Target);
             });
         }
 
@@ -53,10 +60,12 @@ namespace AlvaVo.Tests
             Assert.Contains("<ResultCode>10043</ResultCode>", globalObj.Xml);
 
             requestTreatment.Port++;
+            globalObj.Response.Token = "1234";
             string xmlOut;
             Assert.Equal(702, requestTreatment.PerformingTransactionXml(new Request { Command = "003" }.GetXml(), out xmlOut));
             Assert.Equal(10053, requestTreatment.PerformingTransactionObj(new Request { Command = "003" }, ref globalObj));
             Assert.Contains("<ResultCode>10053</ResultCode>", globalObj.Xml);
+            Assert.Equal("", globalObj.Response.Token);
         }
 
         [Fact]
@@ -69,14 +78,30 @@ namespace AlvaVo.Tests
             Assert.Equal(0, requestTreatment.PerformingTransactionXml(xml, out xmlOut));
             Assert.Equal("<Response><Command>003</Command><RequestId>77</RequestId><TermNo>5</TermNo><ResultCode>0</ResultCode></Response>", xmlOut);
 
-            Assert.Equal(0, new PclCommandCopy().EvtetecPerformCommandTcp("127.0.0.1", requestTreatment.Port, 1000, xml, out xmlOut, null, null));
+            var pclCommandCopy = new PclCommandCopy();
+            Assert.Equal(0, pclCommandCopy.EvtetecPerformCommandTcp("127.0.0.1", requestTreatment.Port, 1000, xml, out xmlOut, null, null));
             Assert.Contains("<RequestId>77</RequestId>", xmlOut);
+            var reset = StandIn.Serve((client, answer) => { client.Client.LingerState = new LingerOption(true, 0); client.Client.Close(); });
+            Assert.Equal(10003, pclCommandCopy.EvtetecPerformCommandTcp("127.0.0.1", reset, 1000, xml, out xmlOut, null, null));
+            Assert.Contains("<ResultCode>10003</ResultCode>", xmlOut);
 
             var globalObj = new GlobalObject();
             Assert.Equal(0, requestTreatment.PerformingTransactionObj(new Request { Command = "003", TermNo = "5", RequestId = "78" }, ref globalObj));
             Assert.Equal("003", globalObj.Response.Command);
             Assert.Equal("78", globalObj.Response.RequestId);
             Assert.Equal("0", globalObj.Response.ResultCode);
+
+            // an answer that comes in two parts is read whole
+            var inTwoParts = StandIn.Serve((client, answer) =>
+            {
+                client.GetStream().Write(answer, 0, answer.Length / 2);
+                Thread.Sleep(300);
+                client.GetStream().Write(answer, answer.Length / 2, answer.Length - answer.Length / 2);
+            });
+            Assert.Equal(0, StandIn.Aim(inTwoParts).PerformingTransactionXml(xml, out xmlOut));
+            Assert.EndsWith("<ResultCode>0</ResultCode></Response>", xmlOut);
+            Assert.Equal(0, new PclCommandCopy().EvtetecPerformCommandTcp("127.0.0.1", inTwoParts, 1000, xml, out xmlOut, null, null));
+            Assert.EndsWith("<ResultCode>0</ResultCode></Response>", xmlOut);
         }
 
         [Fact]
@@ -90,6 +115,10 @@ namespace AlvaVo.Tests
                 var requestTreatment = new RequestTreatment { IpAddress = "127.0.0.1" };
                 Assert.Equal(0, requestTreatment.PerformingTransactionObj(new Request { Command = "003", RequestId = "79" }, ref globalObj));
                 Assert.Equal("79", globalObj.Response.RequestId);
+
+                var framed = Consts.AddPtlHeader(new Request { Command = "003" }.GetXml());
+                Assert.Contains("<PortNumber>3</PortNumber>", framed);
+                Assert.Equal(framed.Length - 16, Convert.ToInt32(framed.Substring(8, 4), 16));
             }
             finally
             {

@@ -396,6 +396,7 @@ namespace AlvaVo
                 try
                 {
                     TimeoutObject.Reset();
+                    _sData = "";
 
                     _client.BeginSend(byteData, 0, byteData.Length, 0, SendData, _client);
 
@@ -469,24 +470,31 @@ namespace AlvaVo
 
         private void ReceiveData(IAsyncResult iar)
         {
+            int recv = 0;
             try
             {
-                _sData = "";
                 if (iar.AsyncState != null)
                 {
                     Socket remote = (Socket)iar.AsyncState;
-                    int recv = remote.EndReceive(iar);
-                    _sData = HebEncoding.GetString(Data, 0, recv).TrimEnd(' ', '\0');
+                    recv = remote.EndReceive(iar);
+                    _sData += HebEncoding.GetString(Data, 0, recv);
+                    if (recv > 0) // the answer goes on until the PinPad closes the connection
+                        remote.BeginReceive(Data, 0, Size, 0, ReceiveData, remote);
+                    else
+                        _sData = _sData.TrimEnd(' ', '\0');
                 }
             }
             catch (Exception ex)
             {
+                recv = 0;
+                _sData = "";
                 if (GlobalObject.Log != null)
                     GlobalObject.Log.Error(ex.Message, "ReceiveData1");
             }
             finally
             {
-                TimeoutObject.Set();
+                if (recv == 0)
+                    TimeoutObject.Set();
             }
         }
 
@@ -498,11 +506,14 @@ namespace AlvaVo
                 int sent = remote.EndSend(iar);
                 if (sent > 0)
                     remote.BeginReceive(Data, 0, Size, 0, ReceiveData, remote);
+                else
+                    TimeoutObject.Set();
             }
             catch (Exception ex)
             {
                 if (GlobalObject.Log != null)
                     GlobalObject.Log.Error(ex.Message, "SendData 2");
+                TimeoutObject.Set();
             }
         }
 
@@ -611,13 +622,14 @@ namespace AlvaVo
                             else ERRsigFile = 21010;   // Save To File failed
                         }
                         catch { ERRsigFile = 21010; /* Save To File failed */ }
+                        if (ERRsigFile != 0)
+                            res = ERRsigFile;
 
                         if (GlobalObject.Log != null)
                         {
                             if (ERRsigFile != 0)
                             {
                                 GlobalObject.Log.Error("ResultCode=" + ERRsigFile + ". Failed to save \"" + fullSigFileName + "\"", "Save ASCII File");
-                                res = ERRsigFile;
                             }
                             else GlobalObject.Log.Info("Saved \"" + fullSigFileName + "\"", "Vector BlockData SignatureVector File");
                         }

@@ -59,7 +59,7 @@ namespace AlvaVo
 
             sock.BeginConnect(new IPEndPoint(ip, port), Connected, sock);
 
-            if (TimeoutObject.WaitOne(TimeOutMilliseconds, false))
+            if (TimeoutObject.WaitOne(timeoutMSec, false))
             {
                 if (_isConnectionSuccessful)
                 {
@@ -92,13 +92,14 @@ namespace AlvaVo
             try
             {
                 TimeoutObject.Reset();
+                _sData = "";
                 var data = HebEncoding.GetBytes(dataSend);
                 _client.BeginSend(data, 0, data.Length, SocketFlags.None, SendData, _client);
 
                 if (TimeoutObject.WaitOne(TimeOutMilliseconds, false))
                 {
-                    sOut = _sData.Trim();
-                    return 0; 
+                    sOut = _sData == null ? Utils.CheckOutput(dataSend, "", "10003") : _sData.Trim();
+                    return _sData == null ? 10003 : 0; 
                 }
                 sOut = "TimeOut Exception";
                 return 10000;
@@ -138,19 +139,27 @@ namespace AlvaVo
 
         private void ReceiveData(IAsyncResult iar)
         {
+            int recv = 0;
             try
             {
                 Socket remote = (Socket) iar.AsyncState;
-                int recv = remote.EndReceive(iar);
-                _sData = HebEncoding.GetString(Data, 0, recv).TrimEnd(' ', '\0');
+                recv = remote.EndReceive(iar);
+                _sData += HebEncoding.GetString(Data, 0, recv);
+                if (recv > 0) // the answer goes on until the PinPad closes the connection
+                    remote.BeginReceive(Data, 0, Size, 0, ReceiveData, remote);
+                else
+                    _sData = _sData.TrimEnd(' ', '\0');
             }
             catch (Exception ex)
             {
+                recv = 0;
+                _sData = null;
                 if (GlobalObject.Log != null) GlobalObject.Log.Error(ex.Message, "ReceiveData2", true);
             }
             finally
             {
-                TimeoutObject.Set();
+                if (recv == 0)
+                    TimeoutObject.Set();
             }
         }
 

@@ -55,7 +55,6 @@ namespace AlvaVo
             if (target == 0) target = _targetInt;
             else _targetInt = target;
             requestStr = requestStr.Trim();
-            requestStr = "^PTL!" + RouterVersion.ToString("00") + "#" + requestStr.Length.ToString("X4") + target.ToString("00") + "02" + requestStr;
             if ((GlobalObject.UsbComPortNo != "0") && (!requestStr.Contains("<RequestCheckConnection>")))
             {
                 requestStr += $"\r\n<RequestCheckConnection><PortNumber>{GlobalObject.UsbComPortNo}</PortNumber><PortSpeedCode>0</PortSpeedCode>";
@@ -71,6 +70,7 @@ namespace AlvaVo
                     requestStr += "</Request>";
                 }
             }
+            requestStr = "^PTL!" + RouterVersion.ToString("00") + "#" + requestStr.Length.ToString("X4") + target.ToString("00") + "02" + requestStr;
             return requestStr;
         }
     }

@@ -98,8 +98,10 @@ namespace AlvaVo
                 {
                     MaxX = Convert.ToInt32(header[0]);
                     MaxY = Convert.ToInt32(header[1]);
-                    if ((MaxX < 1) || (MaxY < 1))
+                    if (MaxX < 1)
                         return SignatureToJpeg.ErrMaximumXResolutionOfSignatureIsInvalid;
+                    if (MaxY < 1)
+                        return SignatureToJpeg.ErrMaximumYResolutionOfSignatureIsInvalid;
                     NumberOfPoints = Convert.ToInt32(header[2]);
                     return (NumberOfPoints < 1 ? SignatureToJpeg.ErrInvalidNumberOfPointsInVectorDataHeader : SignatureToJpeg.Ok);
                 }
@@ -130,9 +132,11 @@ namespace AlvaVo
             {
                 try
                 {
-                    var image = new Bitmap(MaxX, MaxY);
-                    BuildBitmapFromVector(image);
-                    conversionResult = SaveAsJpeg(image);
+                    using (var image = new Bitmap(MaxX, MaxY))
+                    {
+                        BuildBitmapFromVector(image);
+                        conversionResult = SaveAsJpeg(image);
+                    }
                 }
                 catch
                 {
@@ -155,6 +159,8 @@ namespace AlvaVo
                 if (pressure != 1)
                     graphic.DrawLine(drawingPen, point1.X, point1.Y, point2.X, point2.Y);
             }
+            drawingPen.Dispose();
+            graphic.Dispose();
         }
 
         private SignatureToJpeg SaveAsJpeg(Bitmap image)

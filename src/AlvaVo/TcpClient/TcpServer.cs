@@ -139,9 +139,12 @@ namespace AlvaVo
                             _mPurgingThread.Abort();
                     }
                 }
-                catch
+                catch (ThreadAbortException)
                 {
                     Thread.ResetAbort();
+                }
+                catch
+                {
                 }
                 finally
                 {
@@ -328,6 +331,8 @@ namespace AlvaVo
                 try
                 {
                     int size = _clientSocket.Receive(byteBuffer);
+                    if (size == 0) // the peer has closed the connection
+                        _stopClient = _markedForDeletion = true;
                     ParseReceiveBuffer(byteBuffer, size);
                 }
                 catch (SocketException)
@@ -382,9 +387,12 @@ namespace AlvaVo
                     if (_clientListenerThread.IsAlive) // Abort the thread.
                         _clientListenerThread.Abort();
                 }
-                catch
+                catch (ThreadAbortException)
                 {
                     Thread.ResetAbort();
+                }
+                catch
+                {
                 }
                 finally
                 {
@@ -414,7 +422,7 @@ namespace AlvaVo
                 _clientSocket.Send(byteBuffer); // Send the message 
                 return true;
             }
-            catch (SocketException) // If the message dosn't sent, that's error.
+            catch (Exception) // If the message dosn't sent, that's error.
             {
                 return false;
             }

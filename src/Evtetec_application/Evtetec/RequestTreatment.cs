@@ -275,7 +275,7 @@ namespace AlvaVo
                 var str = inputObj.GetXml();
 
 
-                if (_firstRun)
+                var firstRun = _firstRun;
                 {
                     _firstRun = false;
 
@@ -285,7 +285,7 @@ namespace AlvaVo
 
                  
 
-                    if (((command == (int)Enums.Command.BalanceInquiry && str.Contains("<TermNo>999<"))
+                    if (firstRun && ((command == (int)Enums.Command.BalanceInquiry && str.Contains("<TermNo>999<"))
                        || (command == (int)Enums.Command.KeepaliveRequest && str.Contains("<TermNo>999<"))
                        || (command == (int)Enums.Command.RaiseTimeout && str.Contains("<RaiseTimeout>999<"))))
                         str = "Test_Pinpad_Communication";

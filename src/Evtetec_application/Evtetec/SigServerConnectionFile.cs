@@ -72,7 +72,7 @@ namespace AlvaVo
 
                 if (UtilsL.GetStringBetweenTwoStrings(r, "<CreditTerms>", "</") != "")
                     sCreditTerms = UtilsL.GetStringBetweenTwoStrings(r, "<CreditTerms>", "</");
-                if (UtilsL.GetStringBetweenTwoStrings(r, "<Currency", "</") != "")
+                if (UtilsL.GetStringBetweenTwoStrings(r, "<Currency>", "</") != "")
                 {
                     sCurrency = UtilsL.GetStringBetweenTwoStrings(r, "<Currency>", "</");
                     // currency 376 maps to 1, any other currency to 2

@@ -856,6 +856,7 @@ namespace AlvaVo
             this.PinEntryTimeout = string.Empty;
             this.SlipLang = string.Empty;
             this.PossibleCreditTermsString = string.Empty;
+            this.PossibleCreditTerms = null;
         }
 
         public string GetXml() => this.ToXml();

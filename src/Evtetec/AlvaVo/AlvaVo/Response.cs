@@ -463,6 +463,11 @@ namespace AlvaVo
             CaspoMiniVersion = string.Empty;
             SDKVersion = string.Empty;
             Action = string.Empty;
+            SecondsBeforeTouch = string.Empty;
+            SecondsUntilFinish = string.Empty;
+            SoftwareVersion = string.Empty;
+            Model = string.Empty;
+            Token = string.Empty;
             FullJpegFileName = string.Empty;
             FullSigFileName = string.Empty;
         }
