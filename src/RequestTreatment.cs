@@ -66,7 +66,7 @@ namespace AlvaVo
 
                 AlvaVoPcl.Class.PclServiceWrapper.ApiStopServiceWithoutService(false);
              
-                if (UtilsL.ConfigIniValue((UtilsL.ConfigIniType)UtilsL.ConfigINI.UseThreadTcpServer, "") ==
+                if (UtilsL.ConfigIniValue(UtilsL.ConfigIniType.UseThreadTcpServer, "") ==
                         "1")
                     ThreadTcpServer.StopThreadTcpServer();
             }
@@ -216,7 +216,7 @@ namespace AlvaVo
             {
                 responseStr = "";
 
-                var port = UtilsL.ConfigIniValue((UtilsL.ConfigIniType)UtilsL.ConfigINI.UseNewProtocol, "") == "1" ? Convert.ToInt32(UtilsL.ConfigIniValue((UtilsL.ConfigIniType)UtilsL.ConfigINI.NewProtocolPortNo, "")) : Port;
+                var port = UtilsL.ConfigIniValue(UtilsL.ConfigIniType.UseNewProtocol, "") == "1" ? Convert.ToInt32(UtilsL.ConfigIniValue(UtilsL.ConfigIniType.NewProtocolPortNo, "")) : Port;
 
 
                 var command = UtilsL.NumberString(UtilsL.GetStringBetweenTwoStrings(requestStr, "<Command>", "</"));
@@ -305,7 +305,7 @@ namespace AlvaVo
                         
                 }
 
-                var port = UtilsL.ConfigIniValue((UtilsL.ConfigIniType)UtilsL.ConfigINI.UseNewProtocol, "") == "1" ? Convert.ToInt32(UtilsL.ConfigIniValue((UtilsL.ConfigIniType)UtilsL.ConfigINI.NewProtocolPortNo, "")) : Port;
+                var port = UtilsL.ConfigIniValue(UtilsL.ConfigIniType.UseNewProtocol, "") == "1" ? Convert.ToInt32(UtilsL.ConfigIniValue(UtilsL.ConfigIniType.NewProtocolPortNo, "")) : Port;
 
 
 
@@ -449,8 +449,8 @@ namespace AlvaVo
                     string requestStr = inputObj.GetXml();
                     
                     return _pclCommand.EvtetecPerformCommandTcp(MyDelegates.IpAddres,
-                           UtilsL.ConfigIniValue((UtilsL.ConfigIniType)UtilsL.ConfigINI.UseNewProtocol, "") == "1"
-                           ? UtilsL.ConfigIniValue((UtilsL.ConfigIniType)UtilsL.ConfigINI.NewProtocolPortNo, "") : MyDelegates.Port, 599, requestStr, Target, out responseStr, RunDelegates);
+                           UtilsL.ConfigIniValue(UtilsL.ConfigIniType.UseNewProtocol, "") == "1"
+                           ? UtilsL.ConfigIniValue(UtilsL.ConfigIniType.NewProtocolPortNo, "") : MyDelegates.Port, 599, requestStr, Target, out responseStr, RunDelegates);
                 }
             }
             catch (Exception exp)

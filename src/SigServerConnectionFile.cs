@@ -7,7 +7,7 @@ namespace AlvaVo
     {
         public static void TransactionDetailsFile(string r)
         {
-            if (UtilsL.ConfigIniValue((UtilsL.ConfigIniType)UtilsL.ConfigINI.Shva_Simulate_Transaction, "") == "1" &&
+            if (UtilsL.ConfigIniValue(UtilsL.ConfigIniType.Shva_Simulate_Transaction, "") == "1" &&
                 UtilsL.GetStringBetweenTwoStrings(r, "<ResultCode>", "</") == "0" &&
                 UtilsL.GetStringBetweenTwoStrings(r, "<Status>", "</") == "0" &&
                 UtilsL.GetStringBetweenTwoStrings(r, "<AshStatus>", "</") == "0")
@@ -113,7 +113,7 @@ namespace AlvaVo
 
                
 
-                System.IO.File.WriteAllText(UtilsL.ConfigIniValue((UtilsL.ConfigIniType)UtilsL.ConfigINI.SigServerTransactionDetails, "CardoTransactionDetails.TXT"),
+                System.IO.File.WriteAllText(UtilsL.ConfigIniValue(UtilsL.ConfigIniType.SigServerTransactionDetails, "CardoTransactionDetails.TXT"),
                     ret);
             }
         }

@@ -78,7 +78,7 @@ namespace AlvaVo.Tests
         [Fact]
         public void With_Shva_Simulate_Transaction_a_001_writes_the_details_line_from_the_answer()
         {
-            var detailsFile = UtilsL.ConfigIniValue((UtilsL.ConfigIniType)UtilsL.ConfigINI.SigServerTransactionDetails, "CardoTransactionDetails.TXT");
+            var detailsFile = UtilsL.ConfigIniValue(UtilsL.ConfigIniType.SigServerTransactionDetails, "CardoTransactionDetails.TXT");
             File.Delete(detailsFile);
             UtilsL.ConfigIniValue(UtilsL.ConfigIniType.Shva_Simulate_Transaction, "1");
             try

@@ -33,15 +33,6 @@ namespace UtilsLib
             UsbComPort
         }
 
-        public enum ConfigINI
-        {
-            SigServerTransactionDetails = ConfigIniType.SigServerTransactionDetails,
-            Shva_Simulate_Transaction = ConfigIniType.Shva_Simulate_Transaction,
-            UseThreadTcpServer = ConfigIniType.UseThreadTcpServer,
-            UseNewProtocol = ConfigIniType.UseNewProtocol,
-            NewProtocolPortNo = ConfigIniType.NewProtocolPortNo
-        }
-
         private static readonly object IniLock = new object();
 
         /// <summary>
