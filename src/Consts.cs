@@ -48,9 +48,9 @@ namespace AlvaVo
         /// </summary>
         public static string AddPtlHeader(string requestStr, int target = 52)
         {
-            var commandNumb = UtilsL.NumberString(UtilsL.GetStringBetweenTwoStrings(requestStr, "<Command>", "</"));
-            if (commandNumb > 199) target = 56;
-            else if (commandNumb > 99) target = 53;
+            var command = UtilsL.NumberString(UtilsL.GetStringBetweenTwoStrings(requestStr, "<Command>", "</"));
+            if (command > 199) target = 56;
+            else if (command > 99) target = 53;
             else target = 52;
             if (target == 0) target = _targetInt;
             else _targetInt = target;

@@ -174,7 +174,7 @@ namespace AlvaVo
                 {
                     try
                     {
-                        var rbaProces = new Process
+                        var rbaProcess = new Process
                         {
                             StartInfo =
                             {
@@ -183,7 +183,7 @@ namespace AlvaVo
                             },
                             EnableRaisingEvents = true
                         };
-                        rbaProces.Start();
+                        rbaProcess.Start();
                     }
                     catch (Exception ex) { if (GlobalObject.Log != null) GlobalObject.Log.Error(ex.Message, "Failed to start \"" + RbaExe + "\"."); }
                 }
@@ -199,7 +199,7 @@ namespace AlvaVo
         {
             int res = 0;
             responseStr = "";
-            string _dataStr = "";
+            string dataStr = "";
             if (GlobalObject.WithAlvaVoService)
             {
                 TimeoutObject.Reset();
@@ -224,10 +224,10 @@ namespace AlvaVo
 
                         string reqWithHeaderStr = Consts.AddPtlHeader(requestStr, target);
                         ThreadTcpServer.StartThreadTcpServer(reqWithHeaderStr);
-                        res = Send(reqWithHeaderStr, out _dataStr);
+                        res = Send(reqWithHeaderStr, out dataStr);
                         ThreadTcpServer.StopThreadTcpServer();
 
-                        responseStr = Utils.CheckOutput(requestStr, _dataStr, "10053");
+                        responseStr = Utils.CheckOutput(requestStr, dataStr, "10053");
                         return res;
                     }
                     else
@@ -264,12 +264,12 @@ namespace AlvaVo
 
                 string reqWithHeaderStr = Consts.AddPtlHeader(requestStr, target);
                 ThreadTcpServer.StartThreadTcpServer(reqWithHeaderStr);
-                res = Send(reqWithHeaderStr, out _dataStr);
+                res = Send(reqWithHeaderStr, out dataStr);
                 ThreadTcpServer.StopThreadTcpServer();
 
-                if ((res == 0) && (_dataStr.Contains("<Command>16</Command>")) && _dataStr.Contains("</Record>")) //ResponseStatus
+                if ((res == 0) && (dataStr.Contains("<Command>16</Command>")) && dataStr.Contains("</Record>")) //ResponseStatus
                 {
-                    string error = UtilsL.GetStringBetweenTwoStrings(_dataStr, "<Record>", "</");
+                    string error = UtilsL.GetStringBetweenTwoStrings(dataStr, "<Record>", "</");
                     if (error.Length > 1)
                     {
                         string errorSpec = error.Replace(Convert.ToChar(1).ToString(), "SOH(Start of Heading) ")
@@ -289,11 +289,11 @@ namespace AlvaVo
                             .Replace(Convert.ToChar(130).ToString(), "BPH(Break Permitted Here) ")
                             .Replace(">", ")").Replace("<", "(");
 
-                        _dataStr = _dataStr.Replace(error, errorSpec);
+                        dataStr = dataStr.Replace(error, errorSpec);
                     }
                 }
 
-                responseStr = _dataStr;
+                responseStr = dataStr;
                 return res;
             }
         }
@@ -380,8 +380,8 @@ namespace AlvaVo
         private int Send(string requestStr, out string responseStr)
         {
             int res = 0;
-            bool servisIsStarted = PclServiceWrapper.ApiStartServiceWithoutService();
-            if (servisIsStarted == false)
+            bool serviceIsStarted = PclServiceWrapper.ApiStartServiceWithoutService();
+            if (serviceIsStarted == false)
             {
                 responseStr = Utils.CheckOutput(requestStr, "", "10041");
                 return 10041; //Service Not Started
@@ -609,7 +609,7 @@ namespace AlvaVo
                     // Save ASCII file
                     if (fullSigFileName != "")
                     {
-                        int ERRsigFile = 0;
+                        int sigFileError = 0;
                         try
                         {
                             responseStr = responseStr.Replace("0</MoreBlocks>", "0</MoreBlocks>\r\n\t<FullSigFileName>" + fullSigFileName + "</FullSigFileName>");
@@ -617,19 +617,19 @@ namespace AlvaVo
                             {
                                 File.WriteAllText(fullSigFileName, blockData);
                                 if (!File.Exists(fullSigFileName))
-                                    ERRsigFile = 21010;   // Save To File failed
+                                    sigFileError = 21010;   // Save To File failed
                             }
-                            else ERRsigFile = 21010;   // Save To File failed
+                            else sigFileError = 21010;   // Save To File failed
                         }
-                        catch { ERRsigFile = 21010; /* Save To File failed */ }
-                        if (ERRsigFile != 0)
-                            res = ERRsigFile;
+                        catch { sigFileError = 21010; /* Save To File failed */ }
+                        if (sigFileError != 0)
+                            res = sigFileError;
 
                         if (GlobalObject.Log != null)
                         {
-                            if (ERRsigFile != 0)
+                            if (sigFileError != 0)
                             {
-                                GlobalObject.Log.Error("ResultCode=" + ERRsigFile + ". Failed to save \"" + fullSigFileName + "\"", "Save ASCII File");
+                                GlobalObject.Log.Error("ResultCode=" + sigFileError + ". Failed to save \"" + fullSigFileName + "\"", "Save ASCII File");
                             }
                             else GlobalObject.Log.Info("Saved \"" + fullSigFileName + "\"", "Vector BlockData SignatureVector File");
                         }

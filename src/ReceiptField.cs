@@ -37,13 +37,13 @@ namespace AlvaVo
             Category = Enums.ReceiptCategory.Both;
         }
 
-        public ReceiptField(string sName, string sDes, int rowNumber, Enums.ReceiptCategory category1)
+        public ReceiptField(string sName, string sDes, int rowNumber, Enums.ReceiptCategory category)
         {
 
             _desTag = sDes;
             Index = rowNumber;
             _valueTag = "";
-            Category = category1;
+            Category = category;
         }
         #endregion
 
@@ -98,7 +98,7 @@ namespace AlvaVo
         public bool IsTwoLanguage(string s)
         {
             bool bAnswer = false;
-            var bStop = false;
+            var bEnglish = false;
             var bHebrew = false;
             var countRet = 0;
 
@@ -118,7 +118,7 @@ namespace AlvaVo
 
                     else if ((iTav >= 65 && iTav <= 90) || (iTav >= 97 && iTav <= 122))     //English
                     {
-                        bStop = true;  //English found
+                        bEnglish = true;  //English found
                     }
 
                     else
@@ -128,7 +128,7 @@ namespace AlvaVo
                 countRet++;
 
             }
-            if (bStop && bHebrew) //Found both English and Hebrew in line
+            if (bEnglish && bHebrew) //Found both English and Hebrew in line
                 bAnswer = true;
 
 

@@ -5,12 +5,12 @@ namespace AlvaVo
 {
     class SigServerConnectionFile
     {
-        public static void TransactionDetailsFile(string r)
+        public static void TransactionDetailsFile(string responseStr)
         {
             if (UtilsL.ConfigIniValue(UtilsL.ConfigIniType.Shva_Simulate_Transaction, "") == "1" &&
-                UtilsL.GetStringBetweenTwoStrings(r, "<ResultCode>", "</") == "0" &&
-                UtilsL.GetStringBetweenTwoStrings(r, "<Status>", "</") == "0" &&
-                UtilsL.GetStringBetweenTwoStrings(r, "<AshStatus>", "</") == "0")
+                UtilsL.GetStringBetweenTwoStrings(responseStr, "<ResultCode>", "</") == "0" &&
+                UtilsL.GetStringBetweenTwoStrings(responseStr, "<Status>", "</") == "0" &&
+                UtilsL.GetStringBetweenTwoStrings(responseStr, "<AshStatus>", "</") == "0")
             {
                 #region
                 var sPinpadTerminalNo = "A11223344";
@@ -29,10 +29,10 @@ namespace AlvaVo
                 var sBrand = "6";
                 var sSolek = "2";
 
-                var startOfVoucher = r.IndexOf("\"Voucher\">", StringComparison.Ordinal);
+                var startOfVoucher = responseStr.IndexOf("\"Voucher\">", StringComparison.Ordinal);
                 if(startOfVoucher >0)
                 {
-                    string responseout = UtilsL.ReplaceAll(r.Substring(startOfVoucher), "  ", " ");
+                    string responseout = UtilsL.ReplaceAll(responseStr.Substring(startOfVoucher), "  ", " ");
                     var resVoucher = responseout.Split(' ');
                     
                     if (resVoucher.Length > 1 && resVoucher[1] != "")
@@ -43,58 +43,58 @@ namespace AlvaVo
 
                 }
 
-                if (UtilsL.GetStringBetweenTwoStrings(r, "<TerminalId>", "</") != "")
+                if (UtilsL.GetStringBetweenTwoStrings(responseStr, "<TerminalId>", "</") != "")
                     sShvaTerminalId =
-                        UtilsL.GetStringBetweenTwoStrings(r, "<TerminalId>", "</").PadLeft(8, '0');
+                        UtilsL.GetStringBetweenTwoStrings(responseStr, "<TerminalId>", "</").PadLeft(8, '0');
 
-                if (UtilsL.GetStringBetweenTwoStrings(r, "<TermNo>", "</") != "")
-                    sPosNumber = UtilsL.GetStringBetweenTwoStrings(r, "<TermNo>", "</").PadLeft(3, '0');
+                if (UtilsL.GetStringBetweenTwoStrings(responseStr, "<TermNo>", "</") != "")
+                    sPosNumber = UtilsL.GetStringBetweenTwoStrings(responseStr, "<TermNo>", "</").PadLeft(3, '0');
 
-                if (UtilsL.GetStringBetweenTwoStrings(r, "<CardSeqNumber>", "</") != "")
+                if (UtilsL.GetStringBetweenTwoStrings(responseStr, "<CardSeqNumber>", "</") != "")
                     sCardSeqNumber =
-                        UtilsL.GetStringBetweenTwoStrings(r, "<CardSeqNumber>", "</").PadLeft(3, '0');
+                        UtilsL.GetStringBetweenTwoStrings(responseStr, "<CardSeqNumber>", "</").PadLeft(3, '0');
 
-                if (UtilsL.GetStringBetweenTwoStrings(r, "<Pan>", "</") != "")
+                if (UtilsL.GetStringBetweenTwoStrings(responseStr, "<Pan>", "</") != "")
                 {
-                    sPan = UtilsL.GetStringBetweenTwoStrings(r, "<Pan>", "</");
+                    sPan = UtilsL.GetStringBetweenTwoStrings(responseStr, "<Pan>", "</");
                     if (sPan.Length > 4)
                         sPan = sPan.Substring(sPan.Length - 4);
                 }
 
-                if (UtilsL.GetStringBetweenTwoStrings(r, "<Amount>", "</") != "")
+                if (UtilsL.GetStringBetweenTwoStrings(responseStr, "<Amount>", "</") != "")
                 {
-                    sAmount = UtilsL.GetStringBetweenTwoStrings(r, "<Amount>", "</");
+                    sAmount = UtilsL.GetStringBetweenTwoStrings(responseStr, "<Amount>", "</");
                     sAmount = sAmount.PadLeft(8, '0');
                 }
 
-                if (UtilsL.GetStringBetweenTwoStrings(r, "<TranType>", "</") != "")
-                    sTranType = UtilsL.GetStringBetweenTwoStrings(r, "<TranType>", "</").PadLeft(2, '0');
+                if (UtilsL.GetStringBetweenTwoStrings(responseStr, "<TranType>", "</") != "")
+                    sTranType = UtilsL.GetStringBetweenTwoStrings(responseStr, "<TranType>", "</").PadLeft(2, '0');
 
-                if (UtilsL.GetStringBetweenTwoStrings(r, "<CreditTerms>", "</") != "")
-                    sCreditTerms = UtilsL.GetStringBetweenTwoStrings(r, "<CreditTerms>", "</");
-                if (UtilsL.GetStringBetweenTwoStrings(r, "<Currency>", "</") != "")
+                if (UtilsL.GetStringBetweenTwoStrings(responseStr, "<CreditTerms>", "</") != "")
+                    sCreditTerms = UtilsL.GetStringBetweenTwoStrings(responseStr, "<CreditTerms>", "</");
+                if (UtilsL.GetStringBetweenTwoStrings(responseStr, "<Currency>", "</") != "")
                 {
-                    sCurrency = UtilsL.GetStringBetweenTwoStrings(r, "<Currency>", "</");
+                    sCurrency = UtilsL.GetStringBetweenTwoStrings(responseStr, "<Currency>", "</");
                     // currency 376 maps to 1, any other currency to 2
                     sCurrency = sCurrency == "376" ? "1" : "2";
                 }
 
-                if (UtilsL.GetStringBetweenTwoStrings(r, "<AuthManpikNo>", "</") != "")
-                    sAuthManpikNo = UtilsL.GetStringBetweenTwoStrings(r, "<AuthManpikNo>", "</");
+                if (UtilsL.GetStringBetweenTwoStrings(responseStr, "<AuthManpikNo>", "</") != "")
+                    sAuthManpikNo = UtilsL.GetStringBetweenTwoStrings(responseStr, "<AuthManpikNo>", "</");
 
-                if (UtilsL.GetStringBetweenTwoStrings(r, "<AuthCodeManpik>", "</") != "")
-                    sAuthCodeManpik = UtilsL.GetStringBetweenTwoStrings(r, "<AuthCodeManpik>", "</").PadLeft(2, '0');
+                if (UtilsL.GetStringBetweenTwoStrings(responseStr, "<AuthCodeManpik>", "</") != "")
+                    sAuthCodeManpik = UtilsL.GetStringBetweenTwoStrings(responseStr, "<AuthCodeManpik>", "</").PadLeft(2, '0');
 
-                if (UtilsL.GetStringBetweenTwoStrings(r, "<Brand>", "</") != "")
-                    sBrand = UtilsL.GetStringBetweenTwoStrings(r, "<Brand>", "</");
+                if (UtilsL.GetStringBetweenTwoStrings(responseStr, "<Brand>", "</") != "")
+                    sBrand = UtilsL.GetStringBetweenTwoStrings(responseStr, "<Brand>", "</");
 
-                if (UtilsL.GetStringBetweenTwoStrings(r, "<Solek>", "</") != "")
-                    sSolek = UtilsL.GetStringBetweenTwoStrings(r, "<Solek>", "</");
+                if (UtilsL.GetStringBetweenTwoStrings(responseStr, "<Solek>", "</") != "")
+                    sSolek = UtilsL.GetStringBetweenTwoStrings(responseStr, "<Solek>", "</");
                 #endregion
 
 
 
-                var ret = sPinpadTerminalNo + ";"
+                var transactionDetails = sPinpadTerminalNo + ";"
                           + sShvaTerminalId + ";"
                           + sPosNumber + ";"
                           + sCardSeqNumber + ";"
@@ -114,7 +114,7 @@ namespace AlvaVo
                
 
                 System.IO.File.WriteAllText(UtilsL.ConfigIniValue(UtilsL.ConfigIniType.SigServerTransactionDetails, "CardoTransactionDetails.TXT"),
-                    ret);
+                    transactionDetails);
             }
         }
     }

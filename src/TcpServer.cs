@@ -148,7 +148,7 @@ namespace AlvaVo
                 }
                 finally
                 {
-                    StopAllSocketListers();
+                    StopAllSocketListeners();
                     _mPurgingThread = null;
                     _mServer = null;
                     _mServerThread = null;
@@ -162,7 +162,7 @@ namespace AlvaVo
             _mServerThread = null;
         }
 
-        private void StopAllSocketListers()
+        private void StopAllSocketListeners()
         {
             if (_mSocketListenersList != null && GlobalObject.WithAlvaVoService)
             {
@@ -208,8 +208,8 @@ namespace AlvaVo
                 var byteBuffer = new byte[1024];
                 int size = byteBuffer.Length;
                 
-                var pclTcpCl = new TcpSocketListener(null);
-                pclTcpCl.ParseReceiveBuffer(byteBuffer, size);
+                var socketListener = new TcpSocketListener(null);
+                socketListener.ParseReceiveBuffer(byteBuffer, size);
             }
         }
 
@@ -563,7 +563,7 @@ namespace AlvaVo
 
                     if (_thread == null)
                     {
-                        var thread = new Thread(TryToRecieveMessegeFromClient) { Name = "StartThreadTcpServer" };
+                        var thread = new Thread(TryToReceiveMessageFromClient) { Name = "StartThreadTcpServer" };
                         _thread = thread;
                         _thread.Start();
                     }
@@ -612,7 +612,7 @@ namespace AlvaVo
             }
         }
 
-        private static void TryToRecieveMessegeFromClient()
+        private static void TryToReceiveMessageFromClient()
         {
             if (WithMonitor)
             {

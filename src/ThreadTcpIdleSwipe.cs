@@ -57,7 +57,7 @@ namespace AlvaVo
                         {
                             if (_thread == null)
                             {
-                                var th = new Thread(TryToRecieveMessegeFromClient) { Name = "StartThreadTcpIdleSwipe" };
+                                var th = new Thread(TryToReceiveMessageFromClient) { Name = "StartThreadTcpIdleSwipe" };
                                 _thread = th;
                                 _thread.Start();
                             }
@@ -69,7 +69,7 @@ namespace AlvaVo
             UtilsL.MyFileDelete(IdleSwipeEvent);
         }
 
-        private static void TryToRecieveMessegeFromClient()
+        private static void TryToReceiveMessageFromClient()
         {
             if (_withIdleSwipe == false) return;
             try
@@ -91,14 +91,14 @@ namespace AlvaVo
                         {//* if 1 *//
                             Array.Clear(bytes, 0, bytes.Length);
                             _tcpClient.GetStream().Read(bytes, 0, 512);
-                            var incomingMessegeStr = ConvertByteArrayToString(bytes);
-                            var idx = incomingMessegeStr.LastIndexOf("<Step>", StringComparison.Ordinal);
+                            var incomingMessageStr = ConvertByteArrayToString(bytes);
+                            var idx = incomingMessageStr.LastIndexOf("<Step>", StringComparison.Ordinal);
                             if (idx > 4)
-                                incomingMessegeStr = incomingMessegeStr.Substring(idx);                            
-                            if (GlobalObject.Log != null) GlobalObject.Log.Info(incomingMessegeStr, "Send IdleSwipe Event", true);
+                                incomingMessageStr = incomingMessageStr.Substring(idx);                            
+                            if (GlobalObject.Log != null) GlobalObject.Log.Info(incomingMessageStr, "Send IdleSwipe Event", true);
                             try
                             {
-                                System.IO.File.WriteAllText(IdleSwipeEvent, incomingMessegeStr);
+                                System.IO.File.WriteAllText(IdleSwipeEvent, incomingMessageStr);
                             }
                             catch
                             {

@@ -7,9 +7,9 @@ namespace AlvaVo
 {
     class Utils
     {
-        public static string IpAddress(string serverComuterName)
+        public static string IpAddress(string serverComputerName)
         {
-            var hostNameOrAddress = serverComuterName;
+            var hostNameOrAddress = serverComputerName;
             IPHostEntry ipHostEntry;
             string ipAddress = IPAddress.Loopback.ToString(); // 127.0.0.1  =  loopback 127.0.0.1 
             try
@@ -23,12 +23,12 @@ namespace AlvaVo
                 return ipAddress;
             }
 
-            IPAddress[] ipv4Addresses = ipHostEntry.AddressList;
-            if (ipv4Addresses.Length > 0)  // if find ip in ipHostEntry 
+            IPAddress[] addresses = ipHostEntry.AddressList;
+            if (addresses.Length > 0)  // if find ip in ipHostEntry 
             {
-                foreach (IPAddress t in ipv4Addresses)
+                foreach (IPAddress t in addresses)
                 {
-                    if (IsIpAddressValidating(t.ToString()))// take the first address in IPv4 format
+                    if (IsIpV4Address(t.ToString()))// take the first address in IPv4 format
                     {
                         ipAddress = t.ToString();
                         break;
@@ -38,7 +38,7 @@ namespace AlvaVo
             return ipAddress;
         }
 
-        private static bool IsIpAddressValidating(string nameOrIp)
+        private static bool IsIpV4Address(string nameOrIp)
         {
             return Regex.IsMatch(nameOrIp, @"\b((25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.){3}(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)$\b");
         }

@@ -41,12 +41,12 @@ namespace AlvaVo
         }
         private void LocalRunProcess()
         {
-            int delayMiliSecs = 50;  
+            int delayMilliSecs = 50;  
             int i = 0;
 
             for (i = 0; i < _mTotalMessages; i++)
             {
-                Thread.Sleep(delayMiliSecs);  // Works slower then user. (for demo only)
+                Thread.Sleep(delayMilliSecs);  // Works slower then user. (for demo only)
 
                 _mSender.BeginInvoke(_mSenderDelegate, _mTotalMessages, i, false);
             }
