@@ -1,4 +1,3 @@
-using AlvaVo;
 using System;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using AlvaVoPcl.Class;
 using Logger;
 using UtilsLib;
-using AlvaVo;
 
 namespace AlvaVo
 {
@@ -152,7 +151,7 @@ namespace AlvaVo
             {
                 if (UtilsL.ConfigIniValue(UtilsL.ConfigIniType.Monitor,"") == "1")
                 {
-                    string myComputerName = System.Net.IPAddress.Parse(Utils.IpAddress(Environment.MachineName)).ToString();
+                    string myComputerName = IPAddress.Parse(Utils.IpAddress(Environment.MachineName)).ToString();
                     string reqStr13 = "<Request>\r\n" +
                                       "\t<Command>013</Command>\r\n" +
                                       "\t<TerminalId>{0}</TerminalId>\r\n" +

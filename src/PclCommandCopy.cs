@@ -64,10 +64,7 @@ namespace AlvaVo
                 if (_isConnectionSuccessful)
                 {
                     _client = sock;
-                    var r = "";
-                    var sendStatus = Send(requestStr, out r);
-                    responseStr = r;
-                    return sendStatus;
+                    return Send(requestStr, out responseStr);
                 }
                 responseStr = Utils.CheckOutput(requestStr, "", "10043");
                 return 10043;

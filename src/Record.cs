@@ -5,8 +5,7 @@ namespace AlvaVo
 	{
 		public static byte[] DecodeBase64(string encodedString)
 		{
-			byte[] array = Convert.FromBase64String(encodedString);
-			return array;
+			return Convert.FromBase64String(encodedString);
 		}
 	}
 }

@@ -12,7 +12,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
-using AlvaVo;
 using AlvaVo.Entities.AlvaVo;
 using Logger;
 using UtilsLib;
@@ -80,13 +79,8 @@ namespace AlvaVo
         {
             var vectorSignatureToJpeg = new VectorSignatureToJpeg();
 
-            var result = vectorSignatureToJpeg.VectorFileToJpeg(signatureVectorBlockData,
+            return (int)vectorSignatureToJpeg.VectorFileToJpeg(signatureVectorBlockData,
                 signatureJpegFilename);
-
-
-            var retCode = Convert.ToInt32(result);
-
-            return retCode;
         }
 
 
@@ -175,7 +169,7 @@ namespace AlvaVo
             try
             {
 
-                int retCode = AshMyDelegatesObj(InputObjProperty);
+                AshMyDelegatesObj(InputObjProperty);
 
             }
 
@@ -276,34 +270,22 @@ namespace AlvaVo
 
 
                 var firstRun = _firstRun;
-                {
-                    _firstRun = false;
+                _firstRun = false;
 
-                    var command = UtilsL.NumberString(UtilsL.GetStringBetweenTwoStrings(str, "<Command>", "</"));
+                var command = UtilsL.NumberString(UtilsL.GetStringBetweenTwoStrings(str, "<Command>", "</"));
 
+                if (firstRun && ((command == (int)Enums.Command.BalanceInquiry && str.Contains("<TermNo>999<"))
+                   || (command == (int)Enums.Command.KeepaliveRequest && str.Contains("<TermNo>999<"))
+                   || (command == (int)Enums.Command.RaiseTimeout && str.Contains("<RaiseTimeout>999<"))))
+                    str = "Test_Pinpad_Communication";
 
-
-                 
-
-                    if (firstRun && ((command == (int)Enums.Command.BalanceInquiry && str.Contains("<TermNo>999<"))
-                       || (command == (int)Enums.Command.KeepaliveRequest && str.Contains("<TermNo>999<"))
-                       || (command == (int)Enums.Command.RaiseTimeout && str.Contains("<RaiseTimeout>999<"))))
-                        str = "Test_Pinpad_Communication";
-
-                    if (command > 199)
-                        Target = 56;
-
-
-
-
-                    else
-                    if (command > 99)
-                        Target = 53;
-                    else
-                        Target = 52;
-                    
-                        
-                }
+                if (command > 199)
+                    Target = 56;
+                else
+                if (command > 99)
+                    Target = 53;
+                else
+                    Target = 52;
 
                 var port = UtilsL.ConfigIniValue(UtilsL.ConfigIniType.UseNewProtocol, "") == "1" ? Convert.ToInt32(UtilsL.ConfigIniValue(UtilsL.ConfigIniType.NewProtocolPortNo, "")) : Port;
 

@@ -55,10 +55,7 @@ namespace AlvaVo
         }
         public ResponseField GetResponseField(string sName, string sValue)
         {
-            ResponseField t = new ResponseField();
-            t.NameTag = sName;
-            t.ValueTag = sValue;
-            return t;
+            return new ResponseField(sName, sValue);
         }
     }
 }

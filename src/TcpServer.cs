@@ -556,15 +556,13 @@ namespace AlvaVo
                 {
                     if (_timer == null)
                     {
-                        var timer = new System.Timers.Timer(1000) { AutoReset = true, Enabled = true };
-                        _timer = timer;
+                        _timer = new System.Timers.Timer(1000) { AutoReset = true, Enabled = true };
                         _timer.Elapsed += OnTimedEvent;
                     }
 
                     if (_thread == null)
                     {
-                        var thread = new Thread(TryToReceiveMessageFromClient) { Name = "StartThreadTcpServer" };
-                        _thread = thread;
+                        _thread = new Thread(TryToReceiveMessageFromClient) { Name = "StartThreadTcpServer" };
                         _thread.Start();
                     }
                 }
@@ -583,9 +581,7 @@ namespace AlvaVo
                 Monitor.Enter(Obj, ref lockTaken);
                 if (_timeoutInSeconds > 0 && WithMonitor)
                 {
-                    var tNow = DateTime.Now;
-                    var subtract = tNow - _start;
-                    var elapsedSeconds = (int)subtract.TotalSeconds;
+                    var elapsedSeconds = (int)(DateTime.Now - _start).TotalSeconds;
                     if (elapsedSeconds >= 0)
                     {
                         if (_remainingTime != _timeoutInSeconds - elapsedSeconds)
@@ -646,7 +642,7 @@ namespace AlvaVo
 
                             if (_netStream.DataAvailable)
                             {
-                                System.Array.Clear(bytes, 0, bytes.Length);
+                                Array.Clear(bytes, 0, bytes.Length);
                                 _tcpClient.GetStream().Read(bytes, 0, 512);
                                 var message = ConvertByteArrayToString(bytes);
 
@@ -722,18 +718,14 @@ namespace AlvaVo
 
         private static string ConvertByteArrayToString(byte[] bytes)
         {
-            var decodedStr = Encoding.ASCII.GetString(bytes);
-            decodedStr = decodedStr.Replace("\0", string.Empty);
-            return decodedStr;
+            return Encoding.ASCII.GetString(bytes).Replace("\0", string.Empty);
         }
 
         private static bool SendResponseAbortMessageToClient()
         {
             try
             {
-                string abortMessage = "<Abort>";
-                abortMessage = abortMessage.Insert(abortMessage.Length, "\0");
-                byte[] byteBuffer = Encoding.ASCII.GetBytes(abortMessage);
+                byte[] byteBuffer = Encoding.ASCII.GetBytes("<Abort>\0");
                 _tcpClient.GetStream().Write(byteBuffer, 0, byteBuffer.Length);
                 return true;
             }

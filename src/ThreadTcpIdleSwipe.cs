@@ -57,8 +57,7 @@ namespace AlvaVo
                         {
                             if (_thread == null)
                             {
-                                var th = new Thread(TryToReceiveMessageFromClient) { Name = "StartThreadTcpIdleSwipe" };
-                                _thread = th;
+                                _thread = new Thread(TryToReceiveMessageFromClient) { Name = "StartThreadTcpIdleSwipe" };
                                 _thread.Start();
                             }
                         }
@@ -136,8 +135,7 @@ namespace AlvaVo
 
         private static string ConvertByteArrayToString(byte[] bytes)
         {
-            string charsString = Encoding.ASCII.GetString(bytes);
-            return charsString.Replace("\0", string.Empty);
+            return Encoding.ASCII.GetString(bytes).Replace("\0", string.Empty);
         }
     }
 }

@@ -9,13 +9,12 @@ namespace AlvaVo
     {
         public static string IpAddress(string serverComputerName)
         {
-            var hostNameOrAddress = serverComputerName;
             IPHostEntry ipHostEntry;
             string ipAddress = IPAddress.Loopback.ToString(); // 127.0.0.1  =  loopback 127.0.0.1 
             try
             {
                 // Resolve the host name to an IP Address
-                ipHostEntry = Dns.GetHostEntry(hostNameOrAddress);
+                ipHostEntry = Dns.GetHostEntry(serverComputerName);
             }
             catch
             {

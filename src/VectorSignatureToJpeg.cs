@@ -121,8 +121,7 @@ namespace AlvaVo
             else
                 _signatureJpegFilename = signatureJpegFilename;
 
-            var conversionResult = VectorConversion();
-            return conversionResult;
+            return VectorConversion();
         }
 
         private SignatureToJpeg VectorConversion()

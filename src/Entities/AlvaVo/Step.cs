@@ -62,7 +62,7 @@ namespace AlvaVo.Entities.AlvaVo
             {
                 var sr = new StringReader(xmlText);
                 var xs = new XmlSerializer(typeof(Step));
-                return xs.Deserialize((TextReader)sr) as Step;
+                return xs.Deserialize(sr) as Step;
             }
             catch (Exception e)
             {
