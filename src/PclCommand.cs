@@ -62,7 +62,7 @@ namespace AlvaVo
             try
             {
                 int command = UtilsL.NumberString(UtilsL.GetStringBetweenTwoStrings(responseStr, "<Command>", "</"));
-                if (command == 13)
+                if (command == (int)Enums.Command.PinpadConfig)
                 {
                     File.WriteAllText(_pinpadConfiguration, responseStr);
 
@@ -73,7 +73,7 @@ namespace AlvaVo
                     ThreadTcpIdleSwipe.StartThreadTcpServer(responseStr);
                 }
                 
-                if (command == 1)
+                if (command == (int)Enums.Command.PerformTransaction)
                     SigServerConnectionFile.TransactionDetailsFile(responseStr);
 
             }
@@ -522,7 +522,7 @@ namespace AlvaVo
         private static bool UseMonitor(string requestStr)
         {
             int command = UtilsL.NumberString(UtilsL.GetStringBetweenTwoStrings(requestStr, "<Command>", "</"));
-            if (command != 1)
+            if (command != (int)Enums.Command.PerformTransaction)
                 return (false);
 
             return _withMonitor;

@@ -742,7 +742,7 @@ namespace AlvaVo
         private static bool UseMonitor(string requestStr)
         {
             var command = UtilsL.NumberString(UtilsL.GetStringBetweenTwoStrings(requestStr, "<Command>", @"</"));
-            if (command != 1 && command != 13) return false;
+            if (command != (int)Enums.Command.PerformTransaction && command != (int)Enums.Command.PinpadConfig) return false;
 
             return WithMonitor;
         }
