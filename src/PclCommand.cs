@@ -30,9 +30,7 @@ namespace AlvaVo
 
         private const int TimeOutMilliseconds = 599000;
 
-        #pragma warning disable 649
         private static readonly byte[] Data = new byte[Size];
-        #pragma warning restore 649
 
         private static readonly Encoding HebEncoding = Encoding.GetEncoding(28598);
         private static readonly ManualResetEvent TimeoutObject = new ManualResetEvent(false);
@@ -56,7 +54,7 @@ namespace AlvaVo
 
         private void Command13Response(string responseStr)
         {
-            #region Read the Info Response fild from Command 13 response
+            #region Read the Info Response field from Command 13 response
 
             // Save PinpadConfiguration.Response file (Info response)
             try
@@ -81,7 +79,7 @@ namespace AlvaVo
             {
             }
 
-            #endregion Read the Info Response fild from Command 13 response
+            #endregion Read the Info Response field from Command 13 response
         }
 
         public int EvtetecPerformCommandTarget(string ipAddress, int port, int timeoutSec, string requestStr,
