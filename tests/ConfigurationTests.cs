@@ -43,7 +43,14 @@ namespace AlvaVo.Tests
             Assert.Equal(swipe, WaitForFile(UtilsL.ConfigIniValue(UtilsL.ConfigIniType.DefaultFilesPath, "IdleSwipe.event"), swipe));
 
             Assert.Equal(0, requestTreatment.PerformingTransactionObj(new Request { Command = "013" }, ref globalObj));
-            Assert.Throws<SocketException>(() => new TcpClient(StandIn.MachineAddress, port));
+            Assert.Throws<SocketException>(() =>
+            {
+                for (var attempt = 0; attempt < 50; attempt++) // the listener may close a moment after the call returns
+                {
+                    new TcpClient(StandIn.MachineAddress, port).Close();
+                    Thread.Sleep(100);
+                }
+            });
         }
 
         [Fact]
